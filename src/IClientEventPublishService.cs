@@ -1,0 +1,16 @@
+namespace PELDEBEX.Client.Access.Event
+{
+    /// <summary>
+    /// Contravariant in TListView, so a publisher of a base type can serve derived types.
+    /// </summary>
+    public interface IClientEventPublishService<in TListView>
+    {
+        void Start();
+
+        void Stop();
+
+        void PublishSavedOrUpdatedEvent(TListView noteMessageListView);
+
+        void PublishDeletedEvent(TListView noteMessageListView);
+    }
+}
