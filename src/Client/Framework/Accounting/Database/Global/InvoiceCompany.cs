@@ -1,0 +1,6 @@
+namespace PELDEBEX.Client.Framework.Accounting.Database.Global
+{
+    public class InvoiceCompany
+    {
+    }
+}

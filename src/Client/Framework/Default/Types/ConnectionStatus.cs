@@ -1,0 +1,8 @@
+namespace PELDEBEX.Client.Framework.Default.Types
+{
+    public enum ConnectionStatus
+    {
+        Disconnected,
+        Connected
+    }
+}

@@ -1,0 +1,7 @@
+namespace PELDEBEX.Client.Framework.Member.Global
+{
+    public static class MemberModuleInfo
+    {
+        public const string MemberChanged = "Member.MemberChanged";
+    }
+}

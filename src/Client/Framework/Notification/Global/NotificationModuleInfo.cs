@@ -1,0 +1,7 @@
+namespace PELDEBEX.Client.Framework.Notification.Global
+{
+    public static class NotificationModuleInfo
+    {
+        public const string NotificationChanged = "Notification.NotificationChanged";
+    }
+}

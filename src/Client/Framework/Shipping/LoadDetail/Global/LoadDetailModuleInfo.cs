@@ -1,0 +1,7 @@
+namespace PELDEBEX.Client.Framework.Shipping.LoadDetail.Global
+{
+    public static class LoadDetailModuleInfo
+    {
+        public const string LoadDetailChanged = "LoadDetail.LoadDetailChanged";
+    }
+}

@@ -1,0 +1,10 @@
+namespace PELDEBEX.ServerCluster.Module
+{
+    public class ProjectClientRecord
+    {
+    }
+
+    public class CategoryClientRecord
+    {
+    }
+}

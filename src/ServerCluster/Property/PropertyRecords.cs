@@ -1,0 +1,14 @@
+namespace PELDEBEX.ServerCluster.Property
+{
+    public class ContactClientRecord
+    {
+    }
+
+    public class CompanyClientRecord
+    {
+    }
+
+    public class NoteSettings
+    {
+    }
+}

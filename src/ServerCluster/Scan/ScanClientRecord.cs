@@ -1,0 +1,7 @@
+namespace PELDEBEX.ServerCluster.Scan
+{
+    public class ScanClientRecord
+    {
+        public long ScanLong { get; set; }
+    }
+}
