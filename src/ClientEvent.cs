@@ -174,7 +174,14 @@ namespace PELDEBEX.Client.Access.Event
         {
             foreach (var eventArg in m_unProcessedMessage)
             {
-                FireEvent(eventArg);
+                try
+                {
+                    FireEvent(eventArg);
+                }
+                catch (Exception ex)
+                {
+                    m_logger.LogError(ex, "FireEvent failed, message type {MessageType}", eventArg.MessageType);
+                }
             }
         }
 
@@ -183,7 +190,14 @@ namespace PELDEBEX.Client.Access.Event
             foreach (var eventArg in clientEventArgs)
             {
                 m_logger.LogInformation("FireEvent, message type {MessageType}", eventArg.MessageType);
-                FireEvent(eventArg);
+                try
+                {
+                    FireEvent(eventArg);
+                }
+                catch (Exception ex)
+                {
+                    m_logger.LogError(ex, "FireEvent failed, message type {MessageType}", eventArg.MessageType);
+                }
             }
         }
         

@@ -284,8 +284,9 @@ namespace PELDEBEX.Client.Access.Event.Tests
         {
             var raised = new RaisedEvents(UacModuleInfo.UacChanged, MemberModuleInfo.MemberChanged);
 
+            // A Note has no PropertiesChanged case: that message fails alone, and the rest of the queue is still raised.
             Global.Global.IsFinishedLoading = false;
-            Send((MessageType.Uac, new { }));
+            Send((MessageType.Note, new { MessageType = "PropertiesChanged", ListView = new { } }), (MessageType.Uac, new { }));
             Global.Global.IsFinishedLoading = true;
             Send((MessageType.Member, new { }));
             Assert.Equal(MemberModuleInfo.MemberChanged, raised.Next<System.EventArgs>().Name);
