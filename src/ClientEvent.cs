@@ -215,28 +215,28 @@ namespace PELDEBEX.Client.Access.Event
             
             if (message.MessageType == MessageType.Scan)
             {
-                var nameRecord = JsonUtils.FromJson<ScanClientRecord>(message.Content);
-                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent("Scan", this, new ScanEventArgs(nameRecord.ScanLong));
+                var scanRecord = JsonUtils.FromJson<ScanClientRecord>(message.Content);
+                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent("Scan", this, new ScanEventArgs(scanRecord.ScanLong));
                 return;
             }
 
             {
                 if (message.MessageType == MessageType.Email)
                 {
-                    var nameRecord = JsonUtils.FromJson<EmailClientRecord>(message.Content);
-                    var allUpdateEmailSendFirstEventArgs = new List<NewEmailEventArgs>();
-                    foreach (var eachItem in nameRecord.Items)
+                    var emailRecord = JsonUtils.FromJson<EmailClientRecord>(message.Content);
+                    var allNewEmailEventArgs = new List<NewEmailEventArgs>();
+                    foreach (var eachItem in emailRecord.Items)
                     {
-                        var updateEmailSendFirstEventArgs = new NewEmailEventArgs(eachItem.ItemNew.Direction, eachItem.ItemNew.IsKnown, eachItem.Email, eachItem.ItemNew.IsRead, eachItem.ItemNew.Timestamp)
+                        var newEmailEventArgs = new NewEmailEventArgs(eachItem.ItemNew.Direction, eachItem.ItemNew.IsKnown, eachItem.Email, eachItem.ItemNew.IsRead, eachItem.ItemNew.Timestamp)
                         {
                             UpdatedCalendar = eachItem.Calendar,
                         };
 
-                        allUpdateEmailSendFirstEventArgs.Add(updateEmailSendFirstEventArgs);
-                        m_logger.LogDebug("ReceiveMessage, email subject: {Subject}", updateEmailSendFirstEventArgs.Email?.Subject);
+                        allNewEmailEventArgs.Add(newEmailEventArgs);
+                        m_logger.LogDebug("ReceiveMessage, email subject: {Subject}", newEmailEventArgs.Email?.Subject);
                     }
 
-                    Actions.PerformAction("NewEmailListViewExtend", "FireNewEmailEventImplement", this, new NewEmailEventArgsList(allUpdateEmailSendFirstEventArgs));
+                    Actions.PerformAction("NewEmailListViewExtend", "FireNewEmailEventImplement", this, new NewEmailEventArgsList(allNewEmailEventArgs));
 
                     return;
                 }
@@ -278,8 +278,8 @@ namespace PELDEBEX.Client.Access.Event
             }
             if (message.MessageType == MessageType.Project)
             {
-                var nameRecord = JsonUtils.FromJson<ProjectClientRecord>(message.Content);
-                var syncProjectArgs = new SynchronizeProjectArgs(nameRecord) {UserId = Global.Global.LoginUserId};
+                var projectRecord = JsonUtils.FromJson<ProjectClientRecord>(message.Content);
+                var syncProjectArgs = new SynchronizeProjectArgs(projectRecord) {UserId = Global.Global.LoginUserId};
                 ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(ProjectModuleInfo.SynchronizeChanged, this, syncProjectArgs);
                 return;
 
@@ -287,9 +287,9 @@ namespace PELDEBEX.Client.Access.Event
 
             if (message.MessageType == MessageType.Contact)
             {
-                var nameRecord = JsonUtils.FromJson<ContactClientRecord>(message.Content);
-                var syncProjectArgs = new SynchronizeContactArgs(nameRecord, Global.Global.LoginUserId);
-                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(PeopleModuleInfo.ContactSynchronizeChanged, this, syncProjectArgs);
+                var contactRecord = JsonUtils.FromJson<ContactClientRecord>(message.Content);
+                var syncContactArgs = new SynchronizeContactArgs(contactRecord, Global.Global.LoginUserId);
+                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(PeopleModuleInfo.ContactSynchronizeChanged, this, syncContactArgs);
                 return;
             }
 
@@ -301,9 +301,9 @@ namespace PELDEBEX.Client.Access.Event
 
             if (message.MessageType == MessageType.Company)
             {
-                var nameRecord = JsonUtils.FromJson<CompanyClientRecord>(message.Content);
-                var syncProjectArgs = new SynchronizeCompanyArgs(nameRecord, Global.Global.LoginUserId);
-                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(PeopleModuleInfo.CompanySynchronizeChanged, this, syncProjectArgs);
+                var companyRecord = JsonUtils.FromJson<CompanyClientRecord>(message.Content);
+                var syncCompanyArgs = new SynchronizeCompanyArgs(companyRecord, Global.Global.LoginUserId);
+                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(PeopleModuleInfo.CompanySynchronizeChanged, this, syncCompanyArgs);
                 return;
 
             }
@@ -367,18 +367,18 @@ namespace PELDEBEX.Client.Access.Event
 
             if (message.MessageType == MessageType.Category)
             {
-                var nameRecord = JsonUtils.FromJson<CategoryClientRecord>(message.Content);
-                var syncProjectArgs = new SynchronizeCategoryArgs(nameRecord);
-                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(SettingsModuleInfo.CategorySynchronizeChanged, this, syncProjectArgs);
+                var categoryRecord = JsonUtils.FromJson<CategoryClientRecord>(message.Content);
+                var syncCategoryArgs = new SynchronizeCategoryArgs(categoryRecord);
+                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(SettingsModuleInfo.CategorySynchronizeChanged, this, syncCategoryArgs);
                 return;
 
             }
 
             if (message.MessageType == MessageType.EntityRelation)
             {
-                var nameRecord = JsonUtils.FromJson<EntityRelationClientRecord>(message.Content);
-                var syncProjectArgs = new SynchronizeEntityRelationArgs(nameRecord);
-                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(RelationModuleInfo.EntityRelationSynchronizeChanged, this, syncProjectArgs);
+                var entityRelationRecord = JsonUtils.FromJson<EntityRelationClientRecord>(message.Content);
+                var syncEntityRelationArgs = new SynchronizeEntityRelationArgs(entityRelationRecord);
+                ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(RelationModuleInfo.EntityRelationSynchronizeChanged, this, syncEntityRelationArgs);
                 return;
 
             }
@@ -386,8 +386,8 @@ namespace PELDEBEX.Client.Access.Event
             {
                 if (message.MessageType == MessageType.Calendar)
                 {
-                    var nameRecord = JsonUtils.FromJson<CalendarClientRecord>(message.Content);
-                    var syncCalendarArgs = new SynchronizeCalendarArgs(nameRecord.MessageType, nameRecord.OwnerUserId, nameRecord.Calendar);
+                    var calendarRecord = JsonUtils.FromJson<CalendarClientRecord>(message.Content);
+                    var syncCalendarArgs = new SynchronizeCalendarArgs(calendarRecord.MessageType, calendarRecord.OwnerUserId, calendarRecord.Calendar);
                     ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(CalendarModuleInfo.CalendarSynchronizeChanged, this, syncCalendarArgs);
                     return;
                 }
@@ -842,15 +842,15 @@ namespace PELDEBEX.Client.Access.Event
             {
                 if (message.MessageType == MessageType.SMSMain)
                 {
-                    var savedSearchMessage = JsonUtils.FromJson<SMSMainMessage>(message.Content);
-                    switch (savedSearchMessage.MessageType)
+                    var smsMainMessage = JsonUtils.FromJson<SMSMainMessage>(message.Content);
+                    switch (smsMainMessage.MessageType)
                     {
                         case EntityMessageType.Save:
                         case EntityMessageType.SaveWithoutArchive:
-                            m_smsMainEventPublishService.PublishSavedOrUpdatedEvent(savedSearchMessage.ListView);
+                            m_smsMainEventPublishService.PublishSavedOrUpdatedEvent(smsMainMessage.ListView);
                             break;
                         case EntityMessageType.Delete:
-                            m_smsMainEventPublishService.PublishDeletedEvent(savedSearchMessage.ListView);
+                            m_smsMainEventPublishService.PublishDeletedEvent(smsMainMessage.ListView);
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();
