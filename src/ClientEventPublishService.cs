@@ -217,10 +217,10 @@ namespace PELDEBEX.Client.Access.Event
 					// the previous batch wakes the worker with nothing to send.
 					if (list.Count > 0)
 					{
-						logger.LogInformation($"publishing event: {_entityType} for {workArguments.GetEntityName()} list view with count: {list.Count}");
-						using (new MeasureExecutionTime($"create and publish UI event list for {_entityType} with event: {workArguments.GetEntityName()}" + $"; count: {list.Count}"))
+						logger.LogInformation($"publishing event: {_entityType} for {workArguments.GetEventArgType()} list view with count: {list.Count}");
+						using (new MeasureExecutionTime($"create and publish UI event list for {_entityType} with event: {workArguments.GetEventArgType()}; count: {list.Count}"))
 						{
-							ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(workArguments.GetThreadName(), this, new ListViewEventArgs<TListView>(list));
+							ModuleInfoCollection.DefaultModule.RaiseSupportedEvent(workArguments.GetEventName(), this, new ListViewEventArgs<TListView>(list));
 						}
 					}
 				}
@@ -269,12 +269,12 @@ namespace PELDEBEX.Client.Access.Event
 				return signal;
 			}
 
-			public string GetThreadName()
+			public string GetEventName()
 			{
 				return eventName;
 			}
 
-			public string GetEntityName()
+			public string GetEventArgType()
 			{
 				return eventArgType;
 			}

@@ -9,8 +9,8 @@ namespace PELDEBEX.Client.Access.Event
 
         void Stop();
 
-        void PublishSavedOrUpdatedEvent(TListView noteMessageListView);
+        void PublishSavedOrUpdatedEvent(TListView listView);
 
-        void PublishDeletedEvent(TListView noteMessageListView);
+        void PublishDeletedEvent(TListView listView);
     }
 }
