@@ -174,14 +174,7 @@ namespace PELDEBEX.Client.Access.Event
         {
             foreach (var eventArg in m_unProcessedMessage)
             {
-                try
-                {
-                    FireEvent(eventArg);
-                }
-                catch (Exception ex)
-                {
-                    m_logger.LogError(ex, "FireEvent failed, message type {MessageType}", eventArg.MessageType);
-                }
+                TryFireEvent(eventArg);
             }
         }
 
@@ -190,14 +183,20 @@ namespace PELDEBEX.Client.Access.Event
             foreach (var eventArg in clientEventArgs)
             {
                 m_logger.LogInformation("FireEvent, message type {MessageType}", eventArg.MessageType);
-                try
-                {
-                    FireEvent(eventArg);
-                }
-                catch (Exception ex)
-                {
-                    m_logger.LogError(ex, "FireEvent failed, message type {MessageType}", eventArg.MessageType);
-                }
+                TryFireEvent(eventArg);
+            }
+        }
+
+        // One failing message is logged and does not stop the rest of its batch or queue.
+        private void TryFireEvent(ClientEventArgs eventArg)
+        {
+            try
+            {
+                FireEvent(eventArg);
+            }
+            catch (Exception ex)
+            {
+                m_logger.LogError(ex, "FireEvent failed, message type {MessageType}", eventArg.MessageType);
             }
         }
         
